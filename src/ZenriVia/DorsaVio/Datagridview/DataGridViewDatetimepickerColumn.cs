@@ -106,4 +106,50 @@ namespace ZenriVia.DorsaVio.Datagridview
             }
         }
     }
+
+    public class DataGridViewDatetimepickerEdit : DateTimePicker, IDataGridViewEditingControl
+    {
+        public DataGridView EditingControlDataGridView { get; set; }
+        public int EditingControlRowIndex { get; set; }
+        public bool EditingControlValueChanged { get; set; }
+        public Cursor EditingPanelCursor { get { return Cursor; } }
+        public bool RepositionEditingControlOnValueChange { get { return false; } }
+
+        // The cell's ParseFormattedValue reads this text back into the same DateTime.
+        public object EditingControlFormattedValue
+        {
+            get { return Value.ToString(); }
+            set { Value = Convert.ToDateTime(value); }
+        }
+
+        public object GetEditingControlFormattedValue(DataGridViewDataErrorContexts context)
+        {
+            return EditingControlFormattedValue;
+        }
+
+        public void ApplyCellStyleToEditingControl(DataGridViewCellStyle dataGridViewCellStyle)
+        {
+            Font = dataGridViewCellStyle.Font;
+            CalendarForeColor = dataGridViewCellStyle.ForeColor;
+            CalendarMonthBackground = dataGridViewCellStyle.BackColor;
+        }
+
+        public bool EditingControlWantsInputKey(Keys keyData, bool dataGridViewWantsInputKey)
+        {
+            // PageUp, PageDown, End, Home and the arrows change the date instead of the current cell.
+            Keys key = keyData & Keys.KeyCode;
+            return (key >= Keys.PageUp && key <= Keys.Down) || !dataGridViewWantsInputKey;
+        }
+
+        public void PrepareEditingControlForEdit(bool selectAll)
+        {
+        }
+
+        protected override void OnValueChanged(EventArgs eventargs)
+        {
+            EditingControlValueChanged = true;
+            EditingControlDataGridView.NotifyCurrentCellDirty(true);
+            base.OnValueChanged(eventargs);
+        }
+    }
 }
