@@ -1,4 +1,5 @@
 using System;
+using System.Drawing;
 using System.Windows.Forms;
 using Xunit;
 using ZenriVia.DorsaVio.Datagridview;
@@ -67,6 +68,21 @@ namespace FenvaLia.Tests
                 Assert.Equal(date, grid[2, 0].ParseFormattedValue(editor.EditingControlFormattedValue, grid[2, 0].InheritedStyle, null, null));
                 column.PickerFormat = DateTimePickerFormat.Time;
                 Assert.Equal(DateTimePickerFormat.Time, ((DataGridViewDatetimepickerColumn)column.Clone()).PickerFormat);
+                Assert.Throws<InvalidCastException>(() => column.CellTemplate = new DataGridViewTextBoxCell());
+                column.CellTemplate = new DataGridViewDatetimepickerCell();
+            }
+        }
+
+        [Fact]
+        public void GridStyle()
+        {
+            using (MainForm form = new MainForm())
+            {
+                DataGridView grid = form.tblProductTypeDataGridView;
+                grid.SetDefaultCellStyle(false);
+                Assert.Equal(Color.FromArgb(255, 255, 192), grid.RowsDefaultCellStyle.BackColor);
+                Assert.Equal(Color.White, grid.AlternatingRowsDefaultCellStyle.BackColor);
+                Assert.False(grid.RowHeadersVisible);
             }
         }
     }

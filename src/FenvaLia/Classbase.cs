@@ -53,10 +53,9 @@ namespace FenvaLia
            AlternatingDefaultCellStyle.SelectionForeColor = Color.FromArgb(0, 0, 64);
            
 
-           // The "DefaultCellStyle" object goes to alternating rows and the other to normal rows,
-           // so odd rows are white and even rows light yellow.
-           dgv.AlternatingRowsDefaultCellStyle = DefaultCellStyle;
-           dgv.RowsDefaultCellStyle = AlternatingDefaultCellStyle;
+           // Even rows are light yellow and odd rows white.
+           dgv.RowsDefaultCellStyle = DefaultCellStyle;
+           dgv.AlternatingRowsDefaultCellStyle = AlternatingDefaultCellStyle;
            dgv.RowHeadersVisible = RowHeadersVisible;
 
        }

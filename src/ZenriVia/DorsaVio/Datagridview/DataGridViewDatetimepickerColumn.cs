@@ -47,9 +47,9 @@ namespace ZenriVia.DorsaVio.Datagridview
             }
             set
             {
-                // Accepts null or a template whose type DataGridViewDatetimepickerCell can be
-                // assigned to; any other cell type throws InvalidCastException.
-                if (value != null && !value.GetType().IsAssignableFrom(typeof(DataGridViewDatetimepickerCell)))
+                // Accepts null or a template whose type can be assigned to
+                // DataGridViewDatetimepickerCell; any other cell type throws InvalidCastException.
+                if (value != null && !typeof(DataGridViewDatetimepickerCell).IsAssignableFrom(value.GetType()))
                     throw new System.InvalidCastException("Must be a DataGridViewDatetimepickerCell");
                 base.CellTemplate = value;
             }
