@@ -24,11 +24,13 @@ namespace FenvaLia.Tests
                 form.Show();
                 DataGridView grid = form.tblProductTypeDataGridView;
                 Type(grid, 1, 0, "Bolt");
+                Type(grid, 2, 1, "kg");
+                Assert.Equal(DBNull.Value, grid[3, 1].Value);
+                Type(grid, 1, 2, "Washer");
+                Assert.Equal("MK13110002", grid[3, 2].Value);
                 Type(grid, 1, 1, "Nut");
                 Assert.Equal("MK13110001", grid[3, 0].Value);
                 Assert.Equal("MK13110002", grid[3, 1].Value);
-                Type(grid, 2, 2, "kg");
-                Assert.Equal(DBNull.Value, grid[3, 2].Value);
                 grid[3, 0].Value = "MK13110005";
                 Type(grid, 1, 1, "Screw");
                 Assert.Equal("MK13110002", grid[3, 1].Value);

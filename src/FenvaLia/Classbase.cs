@@ -18,11 +18,16 @@ namespace FenvaLia
            if (!string.IsNullOrEmpty(Datagrid[1, e.RowIndex].Value.ToString()) 
                && string.IsNullOrEmpty(Datagrid[3, e.RowIndex].Value.ToString()))
            {
-               // Row 0 gets code MK13110001; later rows take the previous row's code, strip the
-               // MK1311 prefix, add one and pad to four digits, e.g. MK13110007 becomes
+               // A row with no code above it gets MK13110001; later rows take the nearest code above,
+               // strip the MK1311 prefix, add one and pad to four digits, e.g. MK13110007 becomes
                // MK13110008.
+               var Previous = e.RowIndex - 1;
+               while (Previous >= 0 && string.IsNullOrEmpty(Convert.ToString(Datagrid[3, Previous].Value)))
+               {
+                   Previous--;
+               }
                Datagrid[3, e.RowIndex].Value =
-                   (e.RowIndex == 0) ? "MK13110001" : "MK1311" + (int.Parse(Datagrid[3, e.RowIndex - 1].Value.ToString().Replace("MK1311", "")) + 1).ToString("0000");
+                   (Previous < 0) ? "MK13110001" : "MK1311" + (int.Parse(Datagrid[3, Previous].Value.ToString().Replace("MK1311", "")) + 1).ToString("0000");
            }
 
        }
